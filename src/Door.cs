@@ -27,6 +27,8 @@ public class Door : MonoBehaviour
             {
                 heiping.SetActive(true);
                 playerTransform.position = backDoor.position;
+                // Cleared so a held or second touch moves the player only once per entry.
+                isDoor = false;
             // The overlay stays up for 0.7 seconds, then Re plays the door sound and hides it.
             Invoke("Re", 0.7f);
             }

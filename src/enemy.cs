@@ -66,7 +66,12 @@ public class enemy : MonoBehaviour
                 
                 else
                 {
-                    rb.velocity = new Vector2(0, rb.velocity.y);                       //让怪物追人的时候速度为0
+                    // Patrol calls still queued from out of range are dropped once the chase resumes.
+                    CancelInvoke("Re");
+                    if (rb != null)
+                    {
+                        rb.velocity = new Vector2(0, rb.velocity.y);                       //让怪物追人的时候速度为0
+                    }
                     transform.position = Vector2.MoveTowards(transform.position, playerTransform.position, speed * Time.deltaTime);
                     //参数一：自身位置
                     //参数二：玩家的位置
@@ -87,6 +92,11 @@ public class enemy : MonoBehaviour
         
         // Patrols at 3 units per second between leftx and rightx, reversing once a bound is
         // passed. Only the x velocity is set, so gravity is kept.
+        // No patrol once the Rigidbody2D is removed on touching the player.
+        if (rb == null)
+        {
+            return;
+        }
         if (Faceleft == true)
         {
             if (transform.position.x > leftx)

@@ -13,8 +13,8 @@ public class word2 : MonoBehaviour
         for (int i = 0; i < Input.touchCount; i++) // 遍历触碰次数
         {
             Vector3 touchpos = Input.GetTouch(i).position; // 获取触摸位置
-            // Once TX2 is set it is never cleared in this class, so all four objects are
-            // re-activated on every frame that has a touch, even after leaving the zone.
+            // Once TX2 is set, all four objects are re-activated on every frame that has a touch,
+            // until the player leaves the zone.
             if (touchpos.x > Screen.width / 2 && TX == true)
             {
                 TX2 = true;
@@ -43,6 +43,7 @@ public class word2 : MonoBehaviour
             // Only txt is hidden on exit; Key, Tip and KeyAudio stay active.
             txt.SetActive(false);
             TX = false;
+            TX2 = false;
         }
     }
     void T()

@@ -8,13 +8,20 @@ using StandIn;
 
 namespace UnityEngine
 {
+#pragma warning disable CS0660, CS0661
     public class Object
     {
         public string name;
+        internal bool isDestroyed;
 
         /// <summary>Removes the component or the object at the end of the frame.</summary>
         public static void Destroy(Object obj) { Host.destroyed.Add(obj); }
+
+        /// <summary>A destroyed object equals null, as in Unity.</summary>
+        public static bool operator ==(Object a, Object b) { return ReferenceEquals(a?.isDestroyed == false ? a : null, b?.isDestroyed == false ? b : null); }
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
     }
+#pragma warning restore CS0660, CS0661
 
     public class GameObject : Object
     {
@@ -76,6 +83,8 @@ namespace UnityEngine
 
         /// <summary>Calls the method, private too, once after that much game time.</summary>
         public void Invoke(string methodName, float time) { Host.invokes.Add((this, methodName, Time.time + time)); }
+
+        public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(c => ReferenceEquals(c.target, this) && c.method == methodName); }
     }
 
     /// <summary>Position only, relative to the parent; no rotation.</summary>
@@ -112,11 +121,22 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
     }
 
-    /// <summary>Its velocity moves the transform at each physics step; nothing else of physics.</summary>
+    /// <summary>
+    /// Its velocity moves the transform at each physics step; nothing else of physics. Once it is
+    /// destroyed, using its velocity throws, as in Unity.
+    /// </summary>
     public class Rigidbody2D : Component
     {
-        public Vector2 velocity;
+        private Vector2 current;
+
+        public Vector2 velocity
+        {
+            get { return isDestroyed ? throw new MissingReferenceException() : current; }
+            set { current = isDestroyed ? throw new MissingReferenceException() : value; }
+        }
     }
+
+    public class MissingReferenceException : Exception { }
 
     public enum ForceMode { VelocityChange }
 

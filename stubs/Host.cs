@@ -61,6 +61,7 @@ namespace StandIn
             }
             foreach (Object o in destroyed)
             {
+                o.isDestroyed = true;
                 if (o is GameObject gameObject)
                 {
                     objects.Remove(gameObject);

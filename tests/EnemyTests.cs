@@ -59,6 +59,10 @@ public class EnemyTests : SceneTest
         Assert.False(chaser.BGM.isPlaying || chaser.RWKK.isPlaying);
         Host.Frame();
         Assert.Null(chaser.GetComponent<Rigidbody2D>());
+        Host.Frame();
+        player.transform.position = new Vector3(10, 0, 0);
+        Host.Run(2.1f);
+        Assert.Equal("Idle", Animation);
     }
 
     [Fact]

@@ -231,5 +231,7 @@ public class ZoneTests : SceneTest
         Host.Exit(giver.gameObject, player);
         Assert.False(giver.txt.activeSelf);
         Assert.True(giver.Key.activeSelf && giver.Tip.activeSelf && giver.KeyAudio.activeSelf);
+        Host.Frame(Left);
+        Assert.False(giver.txt.activeSelf);
     }
 }
