@@ -14,7 +14,7 @@ public class HDoor : MonoBehaviour
     /// Counts passes through this door: raised on each touch pass, lowered by Re2, and shown in re
     /// every frame.
     /// </summary>
-    private int mima1;
+    private int passCount;
     // Start is called before the first frame update
     void Start()
     {
@@ -33,14 +33,14 @@ public class HDoor : MonoBehaviour
                 Door.Play();
                 txt.SetActive(false);
                 TX = false;
-                mima1 += 1;
+                passCount += 1;
                 Hei1.SetActive(true);
             // TX2 becomes true 1.5 seconds after the pass.
             Invoke("Re", 1.5f);
             }
         }
 
-        re.text = mima1.ToString();
+        re.text = passCount.ToString();
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
@@ -77,7 +77,7 @@ public class HDoor : MonoBehaviour
         txt.SetActive(true);
         TX2 = false;
         Hei1.SetActive(false);
-        mima1 -= 1;
+        passCount -= 1;
     }
 
 }
